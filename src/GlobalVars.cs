@@ -585,6 +585,7 @@ public class GlobalVars : MonoBehaviour
 			{
 				ResetTime();
 			}
+			Lives--;
 			GoogleAnalyticsController.reportGameplayScreen();
 			if (Lives == 0)
 			{

@@ -183,6 +183,29 @@ public class GlobalVarsTests
 	}
 
 	[Fact]
+	public void PlayingTakesALifeWhileTheGameIsLocked()
+	{
+		SaveReturningPlayer(5, DateTime.Now.AddHours(-3));
+		GlobalVars vars = Launch();
+		for (int lives = 4; lives >= 0; lives--)
+		{
+			vars.SubtractLives();
+			Assert.Equal(lives, vars.Lives);
+			Assert.Equal(lives, PlayerPrefs.GetInt("lives"));
+			Assert.InRange(vars.getSecondsLeft(), vars.freeLivesMinutes * 60 - 1, vars.freeLivesMinutes * 60);
+		}
+		Assert.Equal(5, vars.TotalPlays);
+		Assert.Equal(vars.LastDay.ToString("G"), PlayerPrefs.GetString("LastDay"));
+		Assert.Contains("Analytics: OutOfLivesEvent", log.ToString());
+
+		vars.gameUnlocked = 1;
+		vars.Lives = 2;
+		vars.SubtractLives();
+		Assert.Equal(2, vars.Lives);
+		Assert.Contains("Analytics: GameplayUnlockedScreen", log.ToString());
+	}
+
+	[Fact]
 	public void PlayerNameIsThereAtTheNextLaunch()
 	{
 		Launch().SavePlayerName("Ann");
