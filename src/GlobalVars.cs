@@ -504,6 +504,7 @@ public class GlobalVars : MonoBehaviour
 		}
 		Debug.Log("Saving Data: " + Lives);
 		PlayerPrefs.SetInt("lives", Lives);
+		PlayerPrefs.SetInt("snowflakes", TotalCoins);
 		PlayerPrefs.SetInt("LivesVersion", LivesVersion);
 		PlayerPrefs.SetInt("soundsOn", (soundsOn) ? 1 : 0);
 		PlayerPrefs.SetInt("musicOn", (musicOn) ? 1 : 0);

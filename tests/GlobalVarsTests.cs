@@ -131,6 +131,13 @@ public class GlobalVarsTests
 	}
 
 	[Fact]
+	public void CoinsLastAcrossLaunches()
+	{
+		Launch();
+		Assert.Equal(100, Launch().TotalCoins);
+	}
+
+	[Fact]
 	public void ReturningLaunchMendsBadSavedData()
 	{
 		SaveReturningPlayer(-3, DateTime.Now);
