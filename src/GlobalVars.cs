@@ -625,7 +625,7 @@ public class GlobalVars : MonoBehaviour
 			FreeLivesClaimed = 1;
 			string lastDayString = LastDay.ToString("G");
 			PlayerPrefs.SetString("LastDay", lastDayString);
-			PlayerPrefs.SetInt("Lives", Lives);
+			PlayerPrefs.SetInt("lives", Lives);
 			PlayerPrefs.SetInt("FreeLivesClaimed", FreeLivesClaimed);
 			PlayerPrefs.Save();
 			return true;

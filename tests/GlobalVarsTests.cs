@@ -213,6 +213,30 @@ public class GlobalVarsTests
 	}
 
 	[Fact]
+	public void FreeLivesOnceOutOfLivesOnALaterDay()
+	{
+		SaveReturningPlayer(0, DateTime.Now);
+		PlayerPrefs.SetString("LastDay", DateTime.Today.AddDays(-1).ToString("G"));
+		PlayerPrefs.SetInt("FreeLivesClaimed", 0);
+		GlobalVars vars = Launch();
+		Assert.True(vars.CanGetFreeLives());
+		Assert.Equal(vars.freeLives, vars.Lives);
+
+		vars = Launch();
+		Assert.Equal(vars.freeLives, vars.Lives);
+		vars.Lives = 0;
+		Assert.False(vars.CanGetFreeLives());
+
+		SaveReturningPlayer(0, DateTime.Now);
+		PlayerPrefs.SetString("LastDay", DateTime.Today.AddDays(-1).ToString("G"));
+		PlayerPrefs.SetInt("FreeLivesClaimed", 0);
+		vars = Launch();
+		vars.gameUnlocked = 1;
+		Assert.False(vars.CanGetFreeLives());
+		Assert.Equal(0, vars.Lives);
+	}
+
+	[Fact]
 	public void PlayerNameIsThereAtTheNextLaunch()
 	{
 		Launch().SavePlayerName("Ann");
