@@ -307,11 +307,15 @@ public class GlobalVars : MonoBehaviour
 		{
 			FIRETV = true;
 		}
-		_instance = this;
 		if (!created)
 		{
+			_instance = this;
 			DontDestroyOnLoad(this.gameObject);
 			created = true;
+		}
+		else
+		{
+			Destroy(this.gameObject);
 		}
 		Promo = new List<SwitchyPromo>();
 		OOLPromo = new List<SwitchyPromo>();
@@ -459,7 +463,7 @@ public class GlobalVars : MonoBehaviour
 				LastDay = DateTime.Today;
 				string lastDayString = LastDay.ToString("G");
 				PlayerPrefs.SetString("LastDay", lastDayString);
-				PlayerPrefs.SetInt("Lives", Lives);
+				PlayerPrefs.SetInt("lives", Lives);
 				SaveData();
 			}
 		}
@@ -666,7 +670,7 @@ public class GlobalVars : MonoBehaviour
 	public string GetTournamentTimeLeftString(long unixTime)
 	{
 		DateTime dt = FromUnixTime(unixTime);
-		DateTime pacificTIme = dt.AddHours(-7);
+		DateTime pacificTIme = TimeZoneInfo.ConvertTimeFromUtc(dt, TimeZoneInfo.FindSystemTimeZoneById("America/Los_Angeles"));
 		string str = pacificTIme.ToString("MM/dd/yy hh:mm tt");
 		return str;
 	}

@@ -16,6 +16,14 @@ namespace UnityEngine
 		{
 			KeptOnLoad.Add(target);
 		}
+
+		// The objects that are destroyed at the end of the frame.
+		public static readonly List<Object> Destroyed = new List<Object>();
+
+		public static void Destroy(Object target)
+		{
+			Destroyed.Add(target);
+		}
 	}
 
 	public class GameObject : Object

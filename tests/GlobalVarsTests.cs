@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -21,9 +22,11 @@ public class GlobalVarsTests
 		Console.SetOut(log);
 	}
 
-	// The engine's part and the server data, as the start does them.
+	// A new start of the game, with none of the last one's statics; the engine's part and
+	// the server data, as the start does them.
 	private static GlobalVars Create()
 	{
+		typeof(GlobalVars).GetField("created", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
 		GlobalVars vars = new GameObject().AddComponent<GlobalVars>();
 		vars.MaxLives = 5;
 		vars.FreeCoins = 100;
@@ -64,17 +67,22 @@ public class GlobalVarsTests
 	public void AwakeMakesTheInstanceKeptAcrossScenesAndTellsFireTv()
 	{
 		SystemInfo.deviceModel = "AFTMM";
-		GlobalVars fireTv = new GameObject().AddComponent<GlobalVars>();
+		GlobalVars fireTv = Create();
 		SystemInfo.deviceModel = "Pixel 7";
-		GlobalVars phone = new GameObject().AddComponent<GlobalVars>();
+		GlobalVars phone = Create();
 
 		Assert.True(fireTv.FIRETV);
 		Assert.False(phone.FIRETV);
 		Assert.Same(phone, GlobalVars.Instance);
-		Assert.Contains(UnityEngine.Object.KeptOnLoad, kept => kept is GameObject);
+		Assert.Contains(phone.gameObject, UnityEngine.Object.KeptOnLoad);
 		Assert.Empty(phone.Promo);
 		Assert.Empty(phone.OOLPromo);
 		Assert.Empty(phone.ThanksPromo);
+
+		// The scene that holds it is loaded again: the kept one stays the instance, the copy goes.
+		GlobalVars copy = new GameObject().AddComponent<GlobalVars>();
+		Assert.Same(phone, GlobalVars.Instance);
+		Assert.Contains(copy.gameObject, UnityEngine.Object.Destroyed);
 	}
 
 	[Fact]
@@ -290,7 +298,7 @@ public class GlobalVarsTests
 
 		Assert.Equal(new DateTime(1970, 1, 2, 0, 0, 0, DateTimeKind.Utc), GlobalVars.FromUnixTime(86400000));
 		Assert.Equal(new DateTime(1970, 1, 2), GlobalVars.ConvertUnixTimeStamp("86400000"));
-		Assert.Equal("01/01/70 05:00 PM", vars.GetTournamentTimeLeftString(86400000));
+		Assert.Equal("01/01/70 04:00 PM", vars.GetTournamentTimeLeftString(86400000));
 
 		long now = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
 		Assert.True(GlobalVars.IsStillTimeLeft(now + 60000));
