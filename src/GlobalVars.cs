@@ -281,7 +281,7 @@ public class GlobalVars : MonoBehaviour
 		PAUSE,
 		RESULTS
 	}
-	private DateTime today;
+	private DateTime livesTimerStart;
 	private string lastLoginString;
 	[NonSerialized]
 	public int AdCounter;
@@ -385,9 +385,9 @@ public class GlobalVars : MonoBehaviour
 		{
 			Instance.PromoStart = 3;
 		}
-		int getLivesVersion = PlayerPrefs.GetInt("LivesVersion", LivesVersion);
+		int savedLivesVersion = PlayerPrefs.GetInt("LivesVersion", LivesVersion);
 		StartingSpeedIndex = PlayerPrefs.GetInt("StartingSpeedIndex");
-		if (getLivesVersion < LivesVersion)
+		if (savedLivesVersion < LivesVersion)
 		{
 			Lives = StartingLives;
 			SaveData();
@@ -411,7 +411,7 @@ public class GlobalVars : MonoBehaviour
 		}
 		else
 		{
-			today = Convert.ToDateTime(lastLoginString);
+			livesTimerStart = Convert.ToDateTime(lastLoginString);
 		}
 
 		FreeLivesClaimed = PlayerPrefs.GetInt("FreeLivesClaimed");
@@ -420,12 +420,12 @@ public class GlobalVars : MonoBehaviour
 	public void FreeLivesCheck()
 	{
 		long maxSecondsWait = freeLivesMinutes * 60;
-		DateTime test = DateTime.Now;
+		DateTime now = DateTime.Now;
 		if (freeLivesNextDay == 0)
 		{
-			long secondsWaited = test.Ticks - today.Ticks;
+			long secondsWaited = now.Ticks - livesTimerStart.Ticks;
 			secondsWaited /= TimeSpan.TicksPerSecond;
-			int tempLives = Lives;
+			int livesBefore = Lives;
 			while (secondsWaited > maxSecondsWait)
 			{
 				secondsWaited -= maxSecondsWait;
@@ -440,10 +440,10 @@ public class GlobalVars : MonoBehaviour
 			}
 			if (Lives < MaxLives)
 			{
-				today = DateTime.Now.AddSeconds(-1 * secondsWaited);
-				lastLoginString = today.ToString("G");
+				livesTimerStart = DateTime.Now.AddSeconds(-1 * secondsWaited);
+				lastLoginString = livesTimerStart.ToString("G");
 			}
-			if (Lives > tempLives)
+			if (Lives > livesBefore)
 			{
 				SaveData();
 			}
@@ -490,8 +490,8 @@ public class GlobalVars : MonoBehaviour
 	{
 		int secsLeft = 0;
 		long maxSecondsWait = freeLivesMinutes * 60;
-		DateTime test = DateTime.Now;
-		long secondsWaited = test.Ticks - today.Ticks;
+		DateTime now = DateTime.Now;
+		long secondsWaited = now.Ticks - livesTimerStart.Ticks;
 		secondsWaited /= TimeSpan.TicksPerSecond;
 		if (secondsWaited < maxSecondsWait)
 		{
@@ -594,8 +594,8 @@ public class GlobalVars : MonoBehaviour
 			GoogleAnalyticsController.reportGameplayScreen();
 			if (Lives == 0)
 			{
-				string lastLogin = LastDay.ToString("G");
-				PlayerPrefs.SetString("LastDay", lastLogin);
+				string lastDayString = LastDay.ToString("G");
+				PlayerPrefs.SetString("LastDay", lastDayString);
 				PlayerPrefs.Save();
 				GoogleAnalyticsController.reportOutOfLivesEvent();
 			}
@@ -613,8 +613,8 @@ public class GlobalVars : MonoBehaviour
 
 	public void ResetTime()
 	{
-		today = System.DateTime.Now;
-		lastLoginString = today.ToString("G");
+		livesTimerStart = System.DateTime.Now;
+		lastLoginString = livesTimerStart.ToString("G");
 	}
 	public bool CanGetFreeLives()
 	{
@@ -657,8 +657,8 @@ public class GlobalVars : MonoBehaviour
 	{
 		int secsLeft = 0;
 		long maxSecondsWait = tournamentDurationInMinutes * 60;
-		DateTime test = DateTime.Now;
-		long secondsWaited = test.Ticks - LastLogin.Ticks;
+		DateTime now = DateTime.Now;
+		long secondsWaited = now.Ticks - LastLogin.Ticks;
 		secondsWaited /= TimeSpan.TicksPerSecond;
 		if (secondsWaited < maxSecondsWait)
 		{
@@ -670,8 +670,8 @@ public class GlobalVars : MonoBehaviour
 	public string GetTournamentTimeLeftString(long unixTime)
 	{
 		DateTime dt = FromUnixTime(unixTime);
-		DateTime pacificTIme = TimeZoneInfo.ConvertTimeFromUtc(dt, TimeZoneInfo.FindSystemTimeZoneById("America/Los_Angeles"));
-		string str = pacificTIme.ToString("MM/dd/yy hh:mm tt");
+		DateTime pacificTime = TimeZoneInfo.ConvertTimeFromUtc(dt, TimeZoneInfo.FindSystemTimeZoneById("America/Los_Angeles"));
+		string str = pacificTime.ToString("MM/dd/yy hh:mm tt");
 		return str;
 	}
 
