@@ -302,7 +302,7 @@ public class GlobalVars : MonoBehaviour
 
 	void Awake()
 	{
-		FIRETV = SystemInfo.deviceModel.ToLower().Contains(("aft"));
+		FIRETV = SystemInfo.deviceModel.ToLower().Contains("aft");
 		if (FIRETVDEBUG)
 		{
 			FIRETV = true;
@@ -366,8 +366,8 @@ public class GlobalVars : MonoBehaviour
 			Lives = 0;
 		}
 		TotalCoins = PlayerPrefs.GetInt("snowflakes");
-		soundsOn = (PlayerPrefs.GetInt("soundsOn") == 0) ? false : true;
-		musicOn = (PlayerPrefs.GetInt("musicOn") == 0) ? false : true;
+		soundsOn = PlayerPrefs.GetInt("soundsOn") != 0;
+		musicOn = PlayerPrefs.GetInt("musicOn") != 0;
 		AdCounter = PlayerPrefs.GetInt("AdCounter");
 		HideTutorial = PlayerPrefs.GetInt("HideTutorial");
 		if (gameUnlocked != 1)
@@ -440,7 +440,7 @@ public class GlobalVars : MonoBehaviour
 			}
 			if (Lives < MaxLives)
 			{
-				livesTimerStart = DateTime.Now.AddSeconds(-1 * secondsWaited);
+				livesTimerStart = DateTime.Now.AddSeconds(-secondsWaited);
 				lastLoginString = livesTimerStart.ToString("G");
 			}
 			if (Lives > livesBefore)
@@ -613,7 +613,7 @@ public class GlobalVars : MonoBehaviour
 
 	public void ResetTime()
 	{
-		livesTimerStart = System.DateTime.Now;
+		livesTimerStart = DateTime.Now;
 		lastLoginString = livesTimerStart.ToString("G");
 	}
 	public bool CanGetFreeLives()
@@ -671,8 +671,7 @@ public class GlobalVars : MonoBehaviour
 	{
 		DateTime dt = FromUnixTime(unixTime);
 		DateTime pacificTime = TimeZoneInfo.ConvertTimeFromUtc(dt, TimeZoneInfo.FindSystemTimeZoneById("America/Los_Angeles"));
-		string str = pacificTime.ToString("MM/dd/yy hh:mm tt");
-		return str;
+		return pacificTime.ToString("MM/dd/yy hh:mm tt");
 	}
 
 	static readonly DateTime epoch = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
@@ -757,10 +756,9 @@ public class GlobalVars : MonoBehaviour
 					PromoImage = www.texture;
 					byte[] bytes = PromoImage.EncodeToPNG();
 					string filePath = Application.persistentDataPath + "/Promo" + index + ".png";
-					System.IO.File.WriteAllBytes(filePath, bytes);
+					File.WriteAllBytes(filePath, bytes);
 				}
 				www.Dispose();
-				www = null;
 			}
 			else
 			{
@@ -769,7 +767,6 @@ public class GlobalVars : MonoBehaviour
 				yield return www;
 				PromoImage = www.texture;
 				www.Dispose();
-				www = null;
 			}
 			PromoIsLoaded = true;
 		}
@@ -803,8 +800,7 @@ public class GlobalVars : MonoBehaviour
 
 		public IEnumerator GetBannerImageFromServerAndSave(int index)
 		{
-			WWW www = null;
-			www = new WWW(ImageURL);
+			WWW www = new WWW(ImageURL);
 			yield return www;
 			// check for errors
 			if (string.IsNullOrEmpty(www.error))
@@ -812,7 +808,6 @@ public class GlobalVars : MonoBehaviour
 				BannerImage = www.texture;
 			}
 			www.Dispose();
-			www = null;
 		}
 	}
 
